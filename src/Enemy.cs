@@ -93,7 +93,7 @@ namespace Prototyping
                     bullets[bulletsFired].Spawn(position.X, position.Y, direction, bRotation);
                     bulletsFired++;
                     // Wraps the pool index back to slot 0.
-                    if (bulletsFired >= 9)
+                    if (bulletsFired >= 10)
                     {
                         bulletsFired = 0;
                     }

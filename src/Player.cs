@@ -119,7 +119,7 @@ namespace Prototyping
                     bullets[bulletsFired].Spawn(position.X, position.Y, direction, rotation);
                     bulletsFired++;
                     // Wraps the pool index back to slot 0.
-                    if (bulletsFired == 49)
+                    if (bulletsFired == 50)
                     {
                         bulletsFired = 0;
                     }

@@ -1,0 +1,156 @@
+namespace Prototyping
+{
+    using System;
+    using System.Linq;
+    using Microsoft.Xna.Framework;
+    using Microsoft.Xna.Framework.Input;
+    using Xunit;
+
+    public class GameTests
+    {
+        [Fact]
+        public void StartOpensTheWindowScrollsTheBackgroundAndFollowsTheMouse()
+        {
+            TestGame game = new TestGame();
+            Assert.Equal(800, game.GraphicsDevice.PresentationParameters.BackBufferWidth);
+            Assert.Equal(600, game.GraphicsDevice.PresentationParameters.BackBufferHeight);
+            float y = game.background.background[0].position.Y;
+            Mouse.SetPosition(120, 80);
+            game.Frame();
+            Assert.Equal(y + 2, game.background.background[0].position.Y);
+            Assert.Equal(new Vector2(120, 80), game.cursor.position);
+        }
+
+        [Fact]
+        public void BackgroundRowsWrapWithNoGap()
+        {
+            TestGame game = new TestGame();
+            for (int i = 0; i < 700; i++)
+            {
+                game.Frame();
+                float[] rows = game.background.background.Select(b => b.position.Y).Distinct().OrderBy(r => r).ToArray();
+                Assert.Equal(4, rows.Length);
+                Assert.All(rows.Skip(1).Zip(rows, (lower, upper) => lower - upper), gap => Assert.Equal(300, gap));
+                Assert.InRange(rows[0], -600, 0);
+            }
+        }
+
+        [Fact]
+        public void FlyTurnsToTheMouseMovesWithTheKeysAndIsPushedBackAtAnEdge()
+        {
+            TestGame game = new TestGame();
+            Player player = game.player;
+            player.position = new Vector2(400, 450);
+            Mouse.SetPosition(400, 100);
+            game.Fly();
+            Assert.Equal(0f, player.rotation, 3);
+            game.Fly(Keys.W);
+            Assert.Equal(447f, player.position.Y, 3);
+            game.Fly(Keys.W, Keys.LeftShift);
+            Assert.Equal(442f, player.position.Y, 3);
+            game.Fly(Keys.S);
+            Assert.Equal(444f, player.position.Y, 3);
+            game.Fly(Keys.A);
+            Assert.Equal(397f, player.position.X, 3);
+            game.Fly(Keys.D);
+            Assert.Equal(400f, player.position.X, 2);
+            for (int i = 0; i < 200; i++)
+                game.Fly(Keys.W);
+            Assert.InRange(player.position.Y, 147, 150);
+
+            player.position = new Vector2(790, 300);
+            game.Fly();
+            Assert.Equal(784f, player.position.X, 3);
+        }
+
+        [Fact]
+        public void ShootFiresOnePooledBulletAPressThatFliesAndRetiresPastTheEdge()
+        {
+            TestGame game = new TestGame();
+            Bullet[] bullets = game.player.bullets;
+            Mouse.SetPosition(400, 100);
+            game.Fly(Keys.Space);
+            Assert.True(bullets[0].exists);
+            Assert.Equal(game.player.position, bullets[0].position);
+            game.Fly(Keys.Space);
+            Assert.False(bullets[1].exists);
+            Assert.Equal(game.player.position.Y - 9, bullets[0].position.Y, 3);
+            for (int i = 0; i < 70; i++)
+                game.Fly();
+            Assert.False(bullets[0].exists);
+
+            for (int i = 0; i < 49; i++)
+            {
+                game.Fly();
+                game.Fly(Keys.Space);
+            }
+            Assert.True(bullets[49].exists);
+        }
+
+        [Fact]
+        public void EnemyWaveComesInFromBothSidesAndHaltsFacingAndHittingThePlayer()
+        {
+            TestGame game = new TestGame();
+            Enemy[] ships = game.enemyManager.randomShips.Take(10).ToArray();
+            Assert.All(ships, ship => Assert.True(ship.exists && (ship.position.X < 0 || ship.position.X > 800)));
+            game.player.health = 1000;
+            game.Frame(1000);
+            Assert.True(game.player.health < 1000);
+            Vector2 player = game.player.position;
+            Assert.All(ships, ship =>
+            {
+                Assert.InRange(Math.Abs(ship.position.X - player.X), 0, 46);
+                Assert.InRange(Math.Abs(ship.position.Y - player.Y), 0, 46);
+                Vector2 toPlayer = Vector2.Normalize(player - ship.position);
+                Assert.Equal(Math.Atan2(-toPlayer.X, toPlayer.Y), ship.rotation, 3);
+            });
+        }
+
+        [Fact]
+        public void EnemyFiresOncePerTimerCycleFromAllTenBullets()
+        {
+            TestGame game = new TestGame();
+            game.player.health = 1000;
+            Bullet[] bullets = game.enemyManager.randomShips[0].bullets;
+            game.Frame(90);
+            Assert.Single(bullets, bullet => bullet.rectangle.Width != 0);
+            game.Frame(1440);
+            Assert.All(bullets, bullet => Assert.NotEqual(0, bullet.rectangle.Width));
+        }
+
+        [Fact]
+        public void CombatCostsHealthBothWaysAndTenHitsDestroyAShip()
+        {
+            TestGame game = new TestGame();
+            Player player = game.player;
+            Enemy ship = game.enemyManager.randomShips[0];
+            ship.bullets[0].Spawn(player.position.X, player.position.Y, Vector2.UnitX, 0f);
+            game.Frame();
+            Assert.Equal(9, player.health);
+            Assert.False(ship.bullets[0].exists);
+
+            for (int i = 0; i < 10; i++)
+            {
+                Assert.True(ship.exists);
+                player.bullets[i].Spawn(ship.position.X, ship.position.Y, Vector2.UnitY, 0f);
+                game.Frame();
+                Assert.Equal(9 - i, ship.health);
+            }
+            game.Frame();
+            Assert.False(ship.exists);
+        }
+
+        [Fact]
+        public void PlayerDeathSwitchesEveryEnemyOff()
+        {
+            TestGame game = new TestGame();
+            Player player = game.player;
+            player.health = 1;
+            Bullet enemyShot = game.enemyManager.randomShips[3].bullets[0];
+            enemyShot.Spawn(player.position.X, player.position.Y, Vector2.UnitX, 0f);
+            game.Frame();
+            Assert.False(player.exists);
+            Assert.All(game.enemyManager.randomShips, ship => Assert.False(ship.exists || ship.genericTimer.start));
+        }
+    }
+}
