@@ -118,22 +118,12 @@ namespace Prototyping
             else
             {
                 // Bullets keep advancing after the ship is gone, so shots already fired finish
-                // their flight. Only health of exactly 0 parks the ship at (-100,-100).
-                if (health == 0)
+                // their flight. The ship itself, out of play, is parked at (-100,-100).
+                this.position.X = -100;
+                this.position.Y = -100;
+                for (int k = 0; k < 10; k++)
                 {
-                    this.position.X = -100;
-                    this.position.Y = -100;
-                    for (int k = 0; k < 10; k++)
-                    {
-                        bullets[k].UpdateBullet();
-                    }
-                }
-                else
-                {
-                    for (int k = 0; k < 10; k++)
-                    {
-                        bullets[k].UpdateBullet();
-                    }
+                    bullets[k].UpdateBullet();
                 }
             }
         }

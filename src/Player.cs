@@ -145,19 +145,13 @@ namespace Prototyping
             }
             else
             {
-                // Only health of exactly 0 parks the ship off-screen, and in that branch its
-                // bullets stop advancing.
-                if(health == 0)
+                // A ship out of play is parked off-screen, and its shots already fired finish
+                // their flight.
+                this.position.X = -100;
+                this.position.Y = -100;
+                for (int k = 0; k < 50; k++)
                 {
-                    this.position.X = -100;
-                    this.position.Y = -100;
-                }
-                else
-                {
-                    for (int k = 0; k < 50; k++)
-                    {
-                        bullets[k].UpdateBullet();
-                    }
+                    bullets[k].UpdateBullet();
                 }
             }
             

@@ -141,16 +141,36 @@ namespace Prototyping
         }
 
         [Fact]
-        public void PlayerDeathSwitchesEveryEnemyOff()
+        public void ShotIntoTheTopLeftCornerFliesOn()
+        {
+            TestGame game = new TestGame();
+            Bullet shot = game.player.bullets[0];
+            Mouse.SetPosition(0, 0);
+            game.Fly(Keys.Space);
+            while (shot.position.X > -20 && shot.exists)
+                game.Frame();
+            Assert.True(shot.exists);
+        }
+
+        [Fact]
+        public void PlayerDeathParksItSwitchesEveryEnemyOffAndItsShotFliesOn()
         {
             TestGame game = new TestGame();
             Player player = game.player;
+            Mouse.SetPosition(400, 100);
+            game.Fly(Keys.Space);
             player.health = 1;
             Bullet enemyShot = game.enemyManager.randomShips[3].bullets[0];
             enemyShot.Spawn(player.position.X, player.position.Y, Vector2.UnitX, 0f);
             game.Frame();
             Assert.False(player.exists);
             Assert.All(game.enemyManager.randomShips, ship => Assert.False(ship.exists || ship.genericTimer.start));
+
+            float y = player.bullets[0].position.Y;
+            game.Frame();
+            Assert.Equal(new Vector2(-100, -100), player.position);
+            Assert.True(player.bullets[0].exists);
+            Assert.Equal(y - 9, player.bullets[0].position.Y, 3);
         }
     }
 }
