@@ -50,6 +50,8 @@ namespace Prototyping
             if(exists == true)
             {
                 Update();
+                // Collisions use a box centred on position, where DrawRotation draws the sprite.
+                rectangle.Offset(-rectangle.Width / 2, -rectangle.Height / 2);
                 // Direction is expected to be unit length, so speed is pixels per update (9 for
                 // both ship types).
                 position += direction * speed;

@@ -3,8 +3,8 @@ namespace Prototyping
     public class CollisionManager
     {
         /// <summary>
-        /// Tests every pooled bullet each frame, active or not. A hit bullet has to be moved out of
-        /// the way so it stops matching.
+        /// Tests every enemy bullet each frame, active or not, so a hit bullet has to be moved out of
+        /// the way to stop matching. Ships and player bullets count only while they exist.
         /// </summary>
         public void playerColliding(Player player, EnemyManager eM)
         {
@@ -12,7 +12,7 @@ namespace Prototyping
             {
                 for (int k = 0; k < eM.randomShips[i].bullets.Length; k++)
                 {
-                    if (player.rectangle.Intersects(eM.randomShips[i].bullets[k].rectangle))
+                    if (player.exists && player.rectangle.Intersects(eM.randomShips[i].bullets[k].rectangle))
                     {
                         eM.randomShips[i].bullets[k].exists = false;
                         eM.randomShips[i].bullets[k].position.X = 1000;
@@ -40,7 +40,8 @@ namespace Prototyping
             {
                 for (int k = 0; k < player.bullets.Length; k++)
                 {
-                    if (player.bullets[k].rectangle.Intersects(eM.randomShips[i].rectangle))
+                    if (player.bullets[k].exists && eM.randomShips[i].exists &&
+                        player.bullets[k].rectangle.Intersects(eM.randomShips[i].rectangle))
                     {
                         player.bullets[k].exists = false;
                         player.bullets[k].position.X = -1000;

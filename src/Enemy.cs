@@ -55,6 +55,8 @@ namespace Prototyping
         {
             // Runs for inactive ships too, so every ship needs a texture before its first update.
             Update();
+            // Collisions use a box centred on position, where DrawRotation draws the sprite.
+            rectangle.Offset(-rectangle.Width / 2, -rectangle.Height / 2);
             this.size.X = (float)texture.Width * this.scale;
             this.size.Y = (float)texture.Height * this.scale;
             if (exists == true)

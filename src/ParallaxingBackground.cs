@@ -28,7 +28,7 @@ namespace Prototyping
 
             for (int i = 0; i < 8; i++)
             {
-                background[i] = new Background(0, 0, 0, 0, Color.White);
+                background[i] = new Background(0, 0, 0, 0, color);
             }
             // Only tile 0 uses x and y. The rest are placed from 0, so the grid only lines up when
             // x and y are 0.

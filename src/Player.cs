@@ -56,6 +56,8 @@ namespace Prototyping
         public void Update(KeyboardState newState, Keys up, Keys down, Keys left, Keys right, Keys shoot, Cursor cursor)
         {
             Update();
+            // Collisions use a box centred on position, where DrawRotation draws the sprite.
+            rectangle.Offset(-rectangle.Width / 2, -rectangle.Height / 2);
             this.size.X = (float)this.texture.Width * this.scale;
             this.size.Y = (float)this.texture.Height * this.scale;
             if (exists == true)
@@ -67,10 +69,10 @@ namespace Prototyping
 
                 MouseState mState = Mouse.GetState();
                 mousePosition = new Vector2(mState.X, mState.Y);
-                direction = mousePosition - this.position;
-                // If the mouse is exactly on the ship's position, the vector is zero and Normalize
-                // yields NaN components.
-                direction.Normalize();
+                // With the mouse exactly on the ship there is no direction to normalize, so the
+                // ship keeps its last facing.
+                if (mousePosition != this.position)
+                    direction = Vector2.Normalize(mousePosition - this.position);
                 this.rotation = Vector2ToRadian(direction);
 
                 if (newState.IsKeyDown(Keys.LeftShift))

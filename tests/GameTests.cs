@@ -57,6 +57,9 @@ namespace Prototyping
             for (int i = 0; i < 200; i++)
                 game.Fly(Keys.W);
             Assert.InRange(player.position.Y, 147, 150);
+            player.position = new Vector2(400, 100);
+            game.Fly(Keys.S);
+            Assert.Equal(new Vector2(400, 102), player.position);
 
             player.position = new Vector2(790, 300);
             game.Fly();
@@ -124,7 +127,9 @@ namespace Prototyping
             TestGame game = new TestGame();
             Player player = game.player;
             Enemy ship = game.enemyManager.randomShips[0];
-            ship.bullets[0].Spawn(player.position.X, player.position.Y, Vector2.UnitX, 0f);
+            ship.position = new Vector2(200, 100);
+            // Shots below and left of a ship's centre meet its drawn sprite.
+            ship.bullets[0].Spawn(player.position.X - 10, player.position.Y + 30, Vector2.UnitX, 0f);
             game.Frame();
             Assert.Equal(9, player.health);
             Assert.False(ship.bullets[0].exists);
@@ -132,12 +137,23 @@ namespace Prototyping
             for (int i = 0; i < 10; i++)
             {
                 Assert.True(ship.exists);
-                player.bullets[i].Spawn(ship.position.X, ship.position.Y, Vector2.UnitY, 0f);
+                player.bullets[i].Spawn(ship.position.X - 10, ship.position.Y + 22, Vector2.UnitY, 0f);
                 game.Frame();
                 Assert.Equal(9 - i, ship.health);
             }
+            // Neither a destroyed ship nor a shot retired past an edge takes part in a hit.
+            player.bullets[10].Spawn(ship.position.X, ship.position.Y, Vector2.UnitY, 0f);
             game.Frame();
             Assert.False(ship.exists);
+            Assert.Equal(0, ship.health);
+
+            Bullet missed = player.bullets[11];
+            missed.Spawn(850, 300, Vector2.UnitX, 0f);
+            game.Frame(10);
+            Enemy incoming = game.enemyManager.randomShips[1];
+            incoming.position = missed.rectangle.Center.ToVector2();
+            game.Frame();
+            Assert.Equal(10, incoming.health);
         }
 
         [Fact]
@@ -166,11 +182,13 @@ namespace Prototyping
             Assert.False(player.exists);
             Assert.All(game.enemyManager.randomShips, ship => Assert.False(ship.exists || ship.genericTimer.start));
 
+            enemyShot.Spawn(player.position.X, player.position.Y, Vector2.UnitX, 0f);
             float y = player.bullets[0].position.Y;
             game.Frame();
             Assert.Equal(new Vector2(-100, -100), player.position);
             Assert.True(player.bullets[0].exists);
             Assert.Equal(y - 9, player.bullets[0].position.Y, 3);
+            Assert.True(enemyShot.exists);
         }
     }
 }
