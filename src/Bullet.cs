@@ -45,8 +45,8 @@ namespace Prototyping
         {
             // Size is recomputed even while the bullet is inactive, so a texture is needed from
             // the start.
-            this.size.X = (float)texture.Width * this.scale;
-            this.size.Y = (float)texture.Height * this.scale;
+            this.size.X = texture.Width * this.scale;
+            this.size.Y = texture.Height * this.scale;
             if(exists == true)
             {
                 Update();

@@ -19,8 +19,8 @@ namespace Prototyping
         public void Update(MouseState mState)
         {
             Update();
-            this.size.X = (float)this.texture.Width * this.scale;
-            this.size.Y = (float)this.texture.Height * this.scale;
+            this.size.X = this.texture.Width * this.scale;
+            this.size.Y = this.texture.Height * this.scale;
             position.X = mState.X;
             position.Y = mState.Y;
         }

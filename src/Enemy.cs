@@ -9,7 +9,6 @@ namespace Prototyping
     /// </summary>
     public class Enemy : GameObject
     {
-        Vector2 playerPosition;
         public Vector2 direction;
         int bulletsFired = 0;
         bool fired = false;
@@ -40,14 +39,14 @@ namespace Prototyping
         float Vector2ToRadian(Vector2 direction)
         {
             // Gives 0 for a direction pointing down the screen, (0,1).
-            return (float)Math.Atan2(-(direction.X), (direction.Y));
+            return (float)Math.Atan2(-direction.X, direction.Y);
         }
 
         float BulletVector2ToRadian(Vector2 direction)
         {
             // Gives 0 for a direction pointing up, (0,-1). For the same direction, bullet and ship
             // angles therefore differ by pi.
-            return (float)Math.Atan2(direction.X, -(direction.Y));
+            return (float)Math.Atan2(direction.X, -direction.Y);
         }
 
         //overloaded function
@@ -57,8 +56,8 @@ namespace Prototyping
             Update();
             // Collisions use a box centred on position, where DrawRotation draws the sprite.
             rectangle.Offset(-rectangle.Width / 2, -rectangle.Height / 2);
-            this.size.X = (float)texture.Width * this.scale;
-            this.size.Y = (float)texture.Height * this.scale;
+            this.size.X = texture.Width * this.scale;
+            this.size.Y = texture.Height * this.scale;
             if (exists == true)
             {
                 genericTimer.Update(gameTime);
@@ -66,8 +65,7 @@ namespace Prototyping
                 {
                     bullets[k].UpdateBullet();
                 }
-                playerPosition = new Vector2(player.position.X, player.position.Y);
-                direction = playerPosition - this.position;
+                direction = player.position - this.position;
                 // If the ship sits exactly on the player's position, the vector is zero and
                 // Normalize yields NaN components.
                 direction.Normalize();

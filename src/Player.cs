@@ -50,7 +50,7 @@ namespace Prototyping
         float Vector2ToRadian(Vector2 direction)
         {
             // Gives 0 when facing up, (0,-1), and pi/2 when facing right, (1,0).
-            return (float)Math.Atan2(direction.X, -(direction.Y));
+            return (float)Math.Atan2(direction.X, -direction.Y);
         }
 
         public void Update(KeyboardState newState, Keys up, Keys down, Keys left, Keys right, Keys shoot, Cursor cursor)
@@ -58,8 +58,8 @@ namespace Prototyping
             Update();
             // Collisions use a box centred on position, where DrawRotation draws the sprite.
             rectangle.Offset(-rectangle.Width / 2, -rectangle.Height / 2);
-            this.size.X = (float)this.texture.Width * this.scale;
-            this.size.Y = (float)this.texture.Height * this.scale;
+            this.size.X = this.texture.Width * this.scale;
+            this.size.Y = this.texture.Height * this.scale;
             if (exists == true)
             {
                 for (int k = 0; k < 50; k++)
@@ -131,8 +131,8 @@ namespace Prototyping
                 oldState = newState;
                 // The next call's base Update builds the rectangle from these shrunk values before
                 // sizes are reset, so collisions always use the smaller box.
-                this.size.X = (float)texture.Width * this.scale - 10; //changing the player's size a little to fit the actual sprite better for collision
-                this.size.Y = (float)texture.Height * this.scale - 10;//changing the player's size a little to fit the actual sprite better for collision
+                this.size.X = texture.Width * this.scale - 10; //changing the player's size a little to fit the actual sprite better for collision
+                this.size.Y = texture.Height * this.scale - 10;//changing the player's size a little to fit the actual sprite better for collision
 
                 // Crossing an edge pushes the ship back by twice its current speed instead of
                 // clamping it, e.g. 10 px at speed 5.
