@@ -68,16 +68,16 @@ namespace Prototyping
         }
 
         //overloaded function
-        public void DrawRotation(SpriteBatch spriteBach)
+        public void DrawRotation(SpriteBatch spriteBatch)
         {
             if (texture != null)
             {
                 // Each call opens and closes its own batch, so it must not be called while another
                 // Begin is open on the same SpriteBatch.
-                spriteBach.Begin();
-                spriteBach.Draw(texture, position, sourceRectangle, color,
+                spriteBatch.Begin();
+                spriteBatch.Draw(texture, position, sourceRectangle, color,
                        rotation, origin, scale, SpriteEffects.None, layer);
-                spriteBach.End();
+                spriteBatch.End();
             }
             else
             {
@@ -86,15 +86,15 @@ namespace Prototyping
         }
 
         //overloaded function
-        public void Draw(SpriteBatch spriteBach)
+        public void Draw(SpriteBatch spriteBatch)
         {
             if (texture != null)
             {
-                spriteBach.Begin();
+                spriteBatch.Begin();
                 // This overload draws into rectangle, so rotation, scale and origin have no
                 // effect.
-                spriteBach.Draw(texture, rectangle, color);
-                spriteBach.End();
+                spriteBatch.Draw(texture, rectangle, color);
+                spriteBatch.End();
             }
             else
             {

@@ -95,14 +95,14 @@ namespace Prototyping
             }
         }
 
-        public void DrawBackround(SpriteBatch spriteBach)
+        public void DrawBackground(SpriteBatch spriteBatch)
         {
             for (int i = 0; i < 8; i++)
             {
                 // One batch per tile. Each tile is drawn by its rectangle.
-                spriteBach.Begin();
-                spriteBach.Draw(background[i].texture, background[i].rectangle, background[i].color);
-                spriteBach.End();
+                spriteBatch.Begin();
+                spriteBatch.Draw(background[i].texture, background[i].rectangle, background[i].color);
+                spriteBatch.End();
             }
         }
 

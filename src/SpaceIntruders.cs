@@ -72,7 +72,7 @@ namespace Prototyping
         protected override void Draw(GameTime gameTime)
         {
             GraphicsDevice.Clear(Color.Black);
-            background.DrawBackround(spriteBatch);
+            background.DrawBackground(spriteBatch);
             enemyManager.drawEnemies(spriteBatch);
             player.DrawPlayer(spriteBatch);
             cursor.Draw(spriteBatch);
